@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MoveAndRotation : MonoBehaviour
+{
+    private float radiu;
+    public float moveSpeed = 15f;
+    private bool isMove;
+
+    // Use this for initialization
+    void Start()
+    {
+        radiu = GetComponent<RectTransform>().sizeDelta.x * 0.5f;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        transform.position += new Vector3(moveSpeed * Time.deltaTime, 0, 0);
+        float z = 0;
+        // Degrees turned this frame scale with the distance moved divided by radiu, so a smaller
+        // object spins faster at the same moveSpeed.
+        z = moveSpeed * Time.deltaTime / radiu * Mathf.PI * 2 * 360;
+        transform.Rotate(0, 0, z);
+    }
+}
