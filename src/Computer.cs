@@ -27,9 +27,8 @@ public class Computer : MonoBehaviour
     }
     void inputNum(int num)
     {
-        // The check uses >, so one more digit than numCount is accepted. With 3, a fourth digit is
-        // still appended.
-        if(inputText.text.Length >numCount)
+        // At most numCount digits are accepted.
+        if(inputText.text.Length >= numCount)
         {
             return;
         }

@@ -15,10 +15,10 @@ public class HideCloud : MonoBehaviour
     }
     void EndAlpha()
     {
-        // isUse is never set here, so nothing but the Destroy stops a second coroutine from
-        // starting.
+        // isUse keeps later MinAlphaEvents from starting a second win.
         if (!isUse)
         {
+            isUse = true;
             StartCoroutine(UseIE());
         }
     }

@@ -43,9 +43,8 @@ public class StrengthSystem {
         }
         else
         {
-            // On first run lastDate keeps its default value in memory, while the current time is
-            // only saved; CheckTime then sees a huge elapsed time.
-            MyPlayerfabsToJson.SetString("lastDate", MyDateTime.DateToString(DateTime.Now));
+            lastDate = DateTime.Now;
+            MyPlayerfabsToJson.SetString("lastDate", MyDateTime.DateToString(lastDate));
         }
         Debug.Log(lastDate);
         Debug.Log(DateTime.Now);

@@ -55,9 +55,8 @@ public class TrophyGame : MonoBehaviour
                 t = maxTime;
                 GameConrtoller.Instance.ResetGameByOver();
             }
-            // Formats whole seconds plus hundredths, e.g. 2.07 shows "2.7s" since the fraction is
-            // not zero-padded.
-            timeText.text = (int)t + "." + (int)(t * 100) % 100 + "s";
+            // Formats whole seconds plus two digits of hundredths, e.g. 2.07 shows "2.07s".
+            timeText.text = (int)t + "." + ((int)(t * 100) % 100).ToString("00") + "s";
         }
     }
 }
