@@ -45,9 +45,8 @@ public class GameConrtoller : MonoBehaviour
         Debug.Log(level);
         go.transform.SetParent(levelUI, false);
         levelText.text = "第"+level+"关";
-        // This must run after the level prefab is parented, because it looks up the "Stop" object
-        // by name in the live scene.
-        LoadLevelAdd();
+        // Hooks the sprite switch onto the new level's "Stop" button.
+        LoadLevelAdd(go);
     }
 
     // Update is called once per frame
@@ -122,7 +121,7 @@ public class GameConrtoller : MonoBehaviour
         go.transform.SetParent(levelUI, false);
         winGO.SetActive(false);
         levelText.text = "第" + level + "关";
-        LoadLevelAdd();
+        LoadLevelAdd(go);
     }
 
     private void JumpLevelJudge()
@@ -205,7 +204,7 @@ public class GameConrtoller : MonoBehaviour
         winGO.SetActive(false);
         endGO.SetActive(false);
         levelText.text = "第" + level + "关";
-        LoadLevelAdd();
+        LoadLevelAdd(go);
     }
 
     public void ResetGameByOver()
@@ -223,7 +222,7 @@ public class GameConrtoller : MonoBehaviour
         winGO.SetActive(false);
         endGO.SetActive(false);
         levelText.text = "第" + level + "关";
-        LoadLevelAdd();
+        LoadLevelAdd(go);
     }
 
     public void BackMenu()
@@ -276,9 +275,11 @@ public class GameConrtoller : MonoBehaviour
         }
     }
 
-    private void LoadLevelAdd()
+    private void LoadLevelAdd(GameObject level)
     {
-        stopButton = GameObject.Find("Stop").GetComponent<Button>();
+        // The old level is only destroyed at the end of the frame, so the Stop is taken from the
+        // new one.
+        stopButton = level.transform.Find("Stop").GetComponent<Button>();
         // A listener is added each time a level loads; the Stop button is looked up again because
         // the level prefab is rebuilt.
         stopButton.onClick.AddListener(ChangeStopImage);

@@ -106,7 +106,7 @@ namespace UnityEngine
             t.gameObject = this;
             this.components.Add(t);
             if (!isAsset) World.roots.Add(this);
-            wasActive = !isAsset;
+            wasActive = !isAsset && World.deferLifecycle == 0;
             foreach (Type type in components)
                 if (!typeof(Transform).IsAssignableFrom(type)) AddComponent(type);
         }

@@ -170,6 +170,19 @@ namespace UnityEngine.UI
         public void OnPointerUp(PointerEventData eventData) { }
     }
 
+    /// <summary>Lays the children out in rows of constraintCount cells, from the top.</summary>
+    public class GridLayoutGroup : MonoBehaviour
+    {
+        public Vector2 cellSize = new Vector2(260, 160);
+        public int constraintCount = 3;
+
+        private void LateUpdate()
+        {
+            for (int i = 0; i < transform.childCount; i++)
+                transform.GetChild(i).localPosition = new Vector3((i % constraintCount - (constraintCount - 1) / 2f) * cellSize.x, cellSize.y - i / constraintCount * cellSize.y, 0);
+        }
+    }
+
     public class Slider : Selectable
     {
         public float minValue;
