@@ -14,9 +14,9 @@ public class RotationPositionThis : MonoBehaviour {
     void Start()
     {
         Length = Vector3.Distance(middle.position, transform.position);
-        // The angle is measured from world up, so Update's Sin/Cos pair puts angle 0 straight
-        // above the middle point.
-        startRotation = Vector2.SignedAngle(Vector3.up, middle.position - transform.position);
+        // The angle is measured clockwise from world up to the object, so Update's Sin/Cos pair
+        // puts angle 0 straight above the middle point and starts where the object stands.
+        startRotation = Vector2.SignedAngle(transform.position - middle.position, Vector3.up);
         Debug.Log(startRotation);
     }
 

@@ -29,7 +29,7 @@ namespace UnityEngine
         }
         public static float SignedAngle(Vector2 from, Vector2 to)
         {
-            return Angle(from, to) * Math.Sign(from.x * to.y - from.y * to.x);
+            return Angle(from, to) * Mathf.Sign(from.x * to.y - from.y * to.x);
         }
 
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
