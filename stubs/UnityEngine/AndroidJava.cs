@@ -22,7 +22,7 @@ namespace UnityEngine
         public AndroidJavaException(string message) : base(message) { }
     }
 
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         internal readonly Type type;
         internal readonly object instance;
@@ -72,7 +72,6 @@ namespace UnityEngine
         }
 
         public void Call(string methodName, params object[] args) => Invoke(methodName, instance, args);
-        public T Call<T>(string methodName, params object[] args) => Wrap<T>(Invoke(methodName, instance, args));
         public void CallStatic(string methodName, params object[] args) => Invoke(methodName, null, args);
         public T CallStatic<T>(string methodName, params object[] args) => Wrap<T>(Invoke(methodName, null, args));
 
@@ -82,8 +81,6 @@ namespace UnityEngine
                 ?? throw new AndroidJavaException("java.lang.NoSuchFieldError: " + fieldName);
             return Wrap<T>(f.GetValue(null));
         }
-
-        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

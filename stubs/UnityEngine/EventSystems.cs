@@ -8,14 +8,10 @@ using UnityEngine.UI;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
     public struct Touch
     {
         public int fingerId { get; internal set; }
         public Vector2 position { get; internal set; }
-        public Vector2 deltaPosition { get; internal set; }
-        public TouchPhase phase { get; internal set; }
     }
 
     public static class Input
@@ -38,10 +34,7 @@ namespace UnityEngine.EventSystems
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
     public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
     public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
-    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
-    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
-    public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
 
     public class BaseEventData
     {
@@ -55,12 +48,9 @@ namespace UnityEngine.EventSystems
         public int pointerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
-        public Vector2 pressPosition { get; set; }
         public GameObject pointerEnter { get; set; }
         public GameObject pointerPress { get; set; }
-        public GameObject rawPointerPress { get; set; }
         public GameObject pointerDrag { get; set; }
-        public bool dragging { get; set; }
         public bool eligibleForClick { get; set; }
     }
 
@@ -75,7 +65,7 @@ namespace UnityEngine.EventSystems
         }
 
         /// <summary>The topmost enabled Image or Text on an active object whose rect holds the point.</summary>
-        public static GameObject RaycastAll(Vector2 position)
+        private static GameObject RaycastAll(Vector2 position)
         {
             GameObject hit = null;
             foreach (GameObject go in World.AllObjects())
@@ -96,15 +86,14 @@ namespace UnityEngine.EventSystems
         internal static void Press(int id, Vector2 position)
         {
             if (pointers.ContainsKey(id)) Release(id, position);
-            SetTouch(id, position, Vector2.zero, TouchPhase.Began);
-            var data = new PointerEventData(null) { pointerId = id, position = position, pressPosition = position, eligibleForClick = true };
+            SetTouch(id, position);
+            var data = new PointerEventData(null) { pointerId = id, position = position, eligibleForClick = true };
             pointers[id] = data;
             GameObject hit = RaycastAll(position);
             EnterExit(data, hit);
-            GameObject pressed = ExecuteHierarchy<IPointerDownHandler>(hit, data, h => h.OnPointerDown(data));
+            GameObject pressed = ExecuteHierarchy<IPointerDownHandler>(hit, h => h.OnPointerDown(data));
             if (pressed == null) pressed = GetEventHandler<IPointerClickHandler>(hit);
             data.pointerPress = pressed;
-            data.rawPointerPress = hit;
             data.pointerDrag = GetEventHandler<IDragHandler>(hit);
         }
 
@@ -113,20 +102,15 @@ namespace UnityEngine.EventSystems
             if (!pointers.TryGetValue(id, out PointerEventData data)) return;
             data.delta = position - data.position;
             data.position = position;
-            SetTouch(id, position, data.delta, TouchPhase.Moved);
+            SetTouch(id, position);
             EnterExit(data, RaycastAll(position));
             if (data.pointerDrag == null || data.delta == Vector2.zero) return;
-            if (!data.dragging)
-            {
-                data.dragging = true;
-                Execute<IBeginDragHandler>(data.pointerDrag, h => h.OnBeginDrag(data));
-            }
+            // A drag that another object handles ends the press, as Unity's input module does.
             if (data.pointerPress != data.pointerDrag)
             {
                 Execute<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
                 data.eligibleForClick = false;
                 data.pointerPress = null;
-                data.rawPointerPress = null;
             }
             Execute<IDragHandler>(data.pointerDrag, h => h.OnDrag(data));
         }
@@ -142,19 +126,15 @@ namespace UnityEngine.EventSystems
             GameObject clickHandler = GetEventHandler<IPointerClickHandler>(hit);
             if (data.pointerPress != null && data.pointerPress == clickHandler && data.eligibleForClick)
                 Execute<IPointerClickHandler>(data.pointerPress, h => h.OnPointerClick(data));
-            else if (data.pointerDrag != null && data.dragging)
-                ExecuteHierarchy<IDropHandler>(hit, data, h => h.OnDrop(data));
-            if (data.pointerDrag != null && data.dragging)
-                Execute<IEndDragHandler>(data.pointerDrag, h => h.OnEndDrag(data));
             EnterExit(data, null);
             pointers.Remove(id);
             Input.touches.RemoveAll(t => t.fingerId == id);
         }
 
-        private static void SetTouch(int id, Vector2 position, Vector2 delta, TouchPhase phase)
+        private static void SetTouch(int id, Vector2 position)
         {
             int i = Input.touches.FindIndex(t => t.fingerId == id);
-            var touch = new Touch { fingerId = id, position = position, deltaPosition = delta, phase = phase };
+            var touch = new Touch { fingerId = id, position = position };
             if (i < 0) Input.touches.Add(touch);
             else Input.touches[i] = touch;
         }
@@ -203,7 +183,7 @@ namespace UnityEngine.EventSystems
             return null;
         }
 
-        private static GameObject ExecuteHierarchy<T>(GameObject go, PointerEventData data, Action<T> call)
+        private static GameObject ExecuteHierarchy<T>(GameObject go, Action<T> call)
         {
             GameObject target = GetEventHandler<T>(go);
             if (target != null) Execute(target, call);

@@ -50,17 +50,7 @@ namespace UnityEngine
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name + " (" + GetType().Name + ")";
 
-        public static T Instantiate<T>(T original) where T : Object => (T)World.Instantiate(original, null, false);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)World.Instantiate(original, parent, false);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)World.Instantiate(original, parent, worldPositionStays);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T copy = Instantiate(original);
-            Transform t = copy is GameObject g ? g.transform : ((Component)(Object)copy).transform;
-            t.position = position;
-            t.rotation = rotation;
-            return copy;
-        }
+        public static T Instantiate<T>(T original) where T : Object => (T)World.Instantiate(original);
 
         /// <summary>Destroys at the end of the frame, or after t seconds of game time.</summary>
         public static void Destroy(Object obj, float t = 0) => World.Destroy(obj, t);
@@ -97,8 +87,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
-        public GameObject(string name, params Type[] components)
+        public GameObject(string name)
         {
             this.name = name;
             isAsset = World.buildingAsset > 0;
@@ -107,8 +96,6 @@ namespace UnityEngine
             this.components.Add(t);
             if (!isAsset) World.roots.Add(this);
             wasActive = !isAsset && World.deferLifecycle == 0;
-            foreach (Type type in components)
-                if (!typeof(Transform).IsAssignableFrom(type)) AddComponent(type);
         }
 
         public Transform transform => (Transform)components[0];
@@ -163,21 +150,10 @@ namespace UnityEngine
                 Collect(child.gameObject, includeInactive, found);
         }
 
-        public bool CompareTag(string value) => tag == value;
+        /// <summary>The first active object of that name.</summary>
+        public static GameObject Find(string name) => World.AllObjects().FirstOrDefault(g => g.activeInHierarchy && g.name == name);
 
-        /// <summary>Finds an active object by name; "a/b" looks for the path.</summary>
-        public static GameObject Find(string name)
-        {
-            foreach (GameObject go in World.AllObjects())
-                if (go.activeInHierarchy && (go.name == name || (name.Contains('/') && PathOf(go).EndsWith("/" + name.TrimStart('/')))))
-                    return go;
-            return null;
-        }
-        private static string PathOf(GameObject go) => go.transform.parent == null ? "/" + go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
-
-        public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => World.AllObjects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
+        public static GameObject FindGameObjectWithTag(string tag) => World.AllObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
     }
 
     public class Component : Object
@@ -192,7 +168,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>()
         {
             for (Transform t = transform; t != null; t = t.parent)
@@ -202,7 +177,6 @@ namespace UnityEngine
             }
             return default;
         }
-        public bool CompareTag(string value) => gameObject.tag == value;
     }
 
     public class Behaviour : Component
@@ -219,7 +193,7 @@ namespace UnityEngine
                 if (gameObject.activeInHierarchy) World.EnableChanged(this);
             }
         }
-        public bool isActiveAndEnabled => m_Enabled && !destroyed && gameObject.activeInHierarchy;
+        internal bool isActiveAndEnabled => m_Enabled && !destroyed && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -247,13 +221,11 @@ namespace UnityEngine
             coroutines.Remove(routine);
         }
 
-        public void StopAllCoroutines()
+        internal void StopAllCoroutines()
         {
             foreach (Coroutine co in coroutines) co.done = true;
             coroutines.Clear();
         }
-
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class YieldInstruction { }

@@ -12,8 +12,6 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float gravityScale = 1;
-        public float angularVelocity;
-        public bool isKinematic;
         internal Vector2? moveTarget;
 
         public Vector2 position { get => transform.position; set => transform.position = new Vector3(value.x, value.y, transform.position.z); }
@@ -45,7 +43,7 @@ namespace UnityEngine
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size = Vector2.one;
+        public Vector2 size = new Vector2(1, 1);
 
         /// <summary>A box added to a UI object takes the object's size.</summary>
         internal override void OnAdded() => size = ((RectTransform)transform).sizeDelta;
@@ -63,7 +61,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
         public Rigidbody2D rigidbody => collider ? collider.attachedRigidbody : null;
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
@@ -72,7 +69,6 @@ namespace UnityEngine
     /// <summary>Unity's 3D collision type; nothing here raises it.</summary>
     public class Collision
     {
-        public GameObject gameObject { get; internal set; }
     }
 
     public static class Physics2D
@@ -117,7 +113,7 @@ namespace UnityEngine
                         rb.moveTarget = null;
                         continue;
                     }
-                    if (!rb.isKinematic) rb.velocity += gravity * rb.gravityScale * dt;
+                    rb.velocity += gravity * rb.gravityScale * dt;
                     rb.position += rb.velocity * dt;
                 }
             }
@@ -147,8 +143,7 @@ namespace UnityEngine
         /// <summary>Moves the bodies out along the shallower axis and stops them along it.</summary>
         private static void PushApart(Collider2D a, Rigidbody2D ra, Collider2D b, Rigidbody2D rb)
         {
-            bool moveA = ra != null && !ra.isKinematic, moveB = rb != null && !rb.isKinematic;
-            if (!moveA && !moveB) return;
+            bool moveA = ra != null, moveB = rb != null;
             Rect ba = a.Bounds, bb = b.Bounds;
             float ox = Math.Min(ba.xMax, bb.xMax) - Math.Max(ba.xMin, bb.xMin);
             float oy = Math.Min(ba.yMax, bb.yMax) - Math.Max(ba.yMin, bb.yMin);
@@ -177,8 +172,8 @@ namespace UnityEngine
             }
             else
             {
-                Tell(a, "OnCollision" + phase + "2D", new Collision2D { collider = b, otherCollider = a });
-                Tell(b, "OnCollision" + phase + "2D", new Collision2D { collider = a, otherCollider = b });
+                Tell(a, "OnCollision" + phase + "2D", new Collision2D { collider = b });
+                Tell(b, "OnCollision" + phase + "2D", new Collision2D { collider = a });
             }
         }
 

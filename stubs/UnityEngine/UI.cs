@@ -25,8 +25,6 @@ namespace UnityEngine.Events
         private readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveListener(UnityAction call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
         public void AddPersistentListener(UnityAction call) => persistent.Add(call);
 
         public void Invoke()
@@ -62,10 +60,9 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public float volume = 1;
-        public bool isPlaying { get; private set; }
 
-        public void Play() => isPlaying = clip != null;
-        public void Stop() => isPlaying = false;
+        /// <summary>Nothing sounds here.</summary>
+        public void Play() { }
 
         /// <summary>As Unity: a "One shot audio" object that lives as long as the clip.</summary>
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1)
@@ -105,11 +102,9 @@ namespace UnityEngine
         public Vector3 WorldToScreenPoint(Vector3 position) => position;
     }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-
+    /// <summary>An overlay canvas: world positions are screen pixels.</summary>
     public class Canvas : Behaviour
     {
-        public RenderMode renderMode = RenderMode.ScreenSpaceOverlay;
         public Camera worldCamera;
     }
 
@@ -135,20 +130,16 @@ namespace UnityEngine.UI
     {
         public Color color = Color.white;
         public bool raycastTarget = true;
-
-        public RectTransform rectTransform => (RectTransform)transform;
     }
 
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1;
     }
 
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Selectable : Behaviour
