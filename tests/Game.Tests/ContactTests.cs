@@ -15,7 +15,6 @@ static class PlayBits
     public static GameObject Body(GameObject g, float gs = 0) { g.AddComponent<Rigidbody2D>().gravityScale = gs; return g; }
     public static GameObject Trig(GameObject g) { g.GetComponent<Collider2D>().isTrigger = true; return g; }
     public static T Btn<T>(string n, Transform p, float x, float y) where T : Component => Button(n, p, x, y).gameObject.AddComponent<T>();
-    public static T Get<T>(string name) => Find(name).GetComponent<T>();
     public static GameObject Level => GameObject.FindGameObjectWithTag("Level");
     public static GameObject Start(Action<Transform> build) { Kit.Fresh(); Kit.Play(build); return Level; }
     public static void Drag(string n, float dx, float dy) => Commands.Drag(n, dx, dy);

@@ -66,5 +66,6 @@ public static class Kit
     public static bool Won => GameObject.Find("rightTip(Clone)") != null;
 
     public static GameObject Find(string name) => GameObject.Find(name);
+    public static T Get<T>(string name) => Find(name).GetComponent<T>();
     public static Vector2 At(string name) => Find(name).transform.position;
 }

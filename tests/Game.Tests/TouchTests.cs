@@ -9,7 +9,6 @@ using static Commands;
 public class TouchTests
 {
     static GameObject Make(Transform l, string name, float x, float y, params Type[] c) => Ui.Make(name, l, x, y, 200, 200, c);
-    static T Get<T>(string name) => Kit.Find(name).GetComponent<T>();
     static bool Has(string name) => Kit.Find(name) != null;
     static void Near(Vector2 want, string name) => Assert.True(Vector2.Distance(want, Kit.At(name)) < 0.01f, name + " at " + Kit.At(name));
     static readonly Vector2 X = new Vector2(1, 0), Y = new Vector2(0, 1);
@@ -21,7 +20,7 @@ public class TouchTests
         Kit.Play(l => Make(l, "Lock", 0, 0, typeof(Image), typeof(ClickThis), typeof(LockClickWin)));
         Tap("Lock");
         Assert.False(Kit.Won);
-        Get<LockClickWin>("Lock").isLock = false;
+        Kit.Get<LockClickWin>("Lock").isLock = false;
         Tap("Lock");
         Assert.True(Kit.Won);
     }
@@ -101,7 +100,7 @@ public class TouchTests
         Kit.Fresh();
         Kit.Play(Cloud);
         Drag("Cloud", 1500, 0);
-        var running = (IList)typeof(MonoBehaviour).GetField("coroutines", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Get<HideCloud>("Cloud"));
+        var running = (IList)typeof(MonoBehaviour).GetField("coroutines", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Kit.Get<HideCloud>("Cloud"));
         Assert.Single(running);
         Wait(0.5f);
         Assert.True(Kit.Won);
@@ -198,7 +197,7 @@ public class TouchTests
     {
         Kit.Fresh();
         Kit.Play(l => Make(l, "Block", 0, 0, typeof(Image), typeof(TouchMove)));
-        var move = Get<TouchMove>("Block");
+        var move = Kit.Get<TouchMove>("Block");
         Vector2 p = Kit.At("Block"), grab = p + 50 * Y;
         Engine.Press(0, grab);
         Engine.Move(0, grab + 100 * X);
@@ -227,7 +226,7 @@ public class TouchTests
         Vector2 home = Kit.At("Dish");
         Drag("Dish", 400, 0);
         Near(home, "Dish");
-        Assert.False(Get<TouchMoveBack>("Dish").isEnd);
+        Assert.False(Kit.Get<TouchMoveBack>("Dish").isEnd);
         Drag("Dish", 0, 600);
         Near(home + 600 * Y, "Dish");
         Drag("Dish", 50, 0);
