@@ -12,7 +12,7 @@ namespace UnityEngine.Events
 
     public abstract class UnityEventBase
     {
-        internal abstract UnityEventBase Copy();
+        internal abstract UnityEventBase Copy(Dictionary<Object, Object> map);
     }
 
     /// <summary>
@@ -33,10 +33,14 @@ namespace UnityEngine.Events
             foreach (UnityAction call in listeners.ToArray()) call();
         }
 
-        internal override UnityEventBase Copy()
+        /// <summary>As Unity's Instantiate: a listener on an object of the copied tree calls its copy.</summary>
+        internal override UnityEventBase Copy(Dictionary<Object, Object> map)
         {
             var copy = (UnityEvent)Activator.CreateInstance(GetType());
-            copy.persistent.AddRange(persistent);
+            foreach (UnityAction call in persistent)
+                copy.persistent.Add(call.Target is Object o && map.TryGetValue(o, out Object target)
+                    ? (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), target, call.Method)
+                    : call);
             return copy;
         }
     }

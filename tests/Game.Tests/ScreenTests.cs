@@ -110,12 +110,13 @@ public class ScreenTests
     public void RestartRebuildsAndFailureResetIsIgnoredAfterAWin()
     {
         Kit.Fresh();
-        GameConrtoller gc = Kit.Game(1);
-        GameObject level = Kit.Find("Level1(Clone)");
+        GameConrtoller gc = Kit.Game(2);
+        GameObject level = Kit.Find("Level2(Clone)");
+        Vector2 hat = Kit.At("Hat");
         gc.ResetGameByOver();
         Engine.Frame();
         Assert.True(level == null);
-        level = Kit.Find("Level1(Clone)");
+        level = Kit.Find("Level2(Clone)");
         Assert.NotNull(level);
 
         WinMidddle.Instance.GameWin();
@@ -125,11 +126,13 @@ public class ScreenTests
         Assert.True(level != null);
         Assert.True(Kit.Won && gc.winGO.activeSelf);
 
+        // The old level is gone before the next frame: its Hat never pushes the new one.
         Commands.Tap("Restart");
         Assert.True(level == null);
-        Assert.NotNull(Kit.Find("Level1(Clone)"));
+        Assert.NotNull(Kit.Find("Level2(Clone)"));
+        Assert.Equal(hat, Kit.At("Hat"));
         Assert.False(Kit.Won || gc.winGO.activeSelf);
-        Assert.Equal("第1关", Text("LevelText"));
+        Assert.Equal("第2关", Text("LevelText"));
     }
 
     [Fact]

@@ -26,6 +26,19 @@ public class TouchTests
     }
 
     [Fact]
+    public void HintBoard_CloseButtonWiredInThePrefabRemovesTheLevelsBoard()
+    {
+        Kit.Fresh();
+        Kit.Play(l =>
+        {
+            var tip = Make(l, "Board", 0, 300, typeof(Image), typeof(LevelTip)).GetComponent<LevelTip>();
+            Ui.Button("Close", tip.transform, 0, 0).onClick.AddPersistentListener(tip.DestroyThis);
+        });
+        Tap("Close");
+        Assert.False(Has("Board"));
+    }
+
+    [Fact]
     public void DragLevel_ItemDroppedOnCoatStaysThereAndWins()
     {
         Kit.Fresh();
