@@ -89,6 +89,8 @@ public static class Scenes
 
         gc.stopUI = Panel("StopPanel", canvas, Screen.width, Screen.height);
         Ui.Button("Continue", gc.stopUI.transform, 0, 0).onClick.AddPersistentListener(gc.ContinueGame);
+        Ui.Button("StopMenu", gc.stopUI.transform, -260, -250).onClick.AddPersistentListener(gc.BackMenu);
+        Ui.Button("StopLevels", gc.stopUI.transform, 260, -250).onClick.AddPersistentListener(gc.BackLevel);
     }
 
     private static GameObject Panel(string name, Transform canvas, float w, float h)

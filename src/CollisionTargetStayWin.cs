@@ -33,6 +33,7 @@ public class CollisionTargetStayWin : MonoBehaviour
             stayTimer += Time.deltaTime;
             if (stayTimer >= stayTime)
             {
+                isStart = false;
                 WinMidddle.Instance.GameWin();
             }
         }

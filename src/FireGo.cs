@@ -30,7 +30,6 @@ public class FireGo : MonoBehaviour
         {
             fireLastTIme = Time.time;
             target.GetMassage(firePoint.position.x);
-            target.GetMassage(firePoint.position.x);
             GameObject go = GameObject.Instantiate(bulletPrefabs);
             // The bullet is parented to firePoint's grandparent with its world pose kept, then
             // snapped to firePoint.

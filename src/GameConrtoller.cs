@@ -169,15 +169,11 @@ public class GameConrtoller : MonoBehaviour
     public void GetTipCount()
     {
         // One bulb is added only below the cap, then JumpLevel is re-run, which may now open the
-        // confirm dialog.
+        // confirm dialog; the level is cleared only when that dialog is accepted.
         if (TipData.Instance.currentTipCount < TipData.Instance.maxTipCount)
         {
             TipData.Instance.AddTip(1);
             JumpLevel();
-            if (TipData.Instance.currentTipCount >= 2)
-            {
-                LevelData.Instance.Clearance(level);
-            }
         }
     }
 
@@ -231,6 +227,8 @@ public class GameConrtoller : MonoBehaviour
         // never cleared because the scene is replaced.
         if (isLoad) return;
         isLoad = true;
+        // Taken from the pause panel too, so time runs again for the wait and the next scene.
+        Time.timeScale = 1;
         MusicManager.Instance.PlayEFM(Resources.Load<AudioClip>("Audios/Touch"),Vector3.zero);
         StartCoroutine(BackMenuIE());
     }
@@ -244,6 +242,8 @@ public class GameConrtoller : MonoBehaviour
     {
         if (isLoad) return;
         isLoad = true;
+        // Taken from the pause panel too, so time runs again for the wait and the next scene.
+        Time.timeScale = 1;
         MusicManager.Instance.PlayEFM(Resources.Load<AudioClip>("Audios/Touch"), Vector3.zero);
         StartCoroutine(BackLevelIE());
     }
@@ -256,7 +256,7 @@ public class GameConrtoller : MonoBehaviour
     public void StopGame()
     {
         // Pausing sets timeScale to 0, which also stalls WaitForSeconds coroutines until
-        // ContinueGame restores it.
+        // ContinueGame, BackMenu or BackLevel restores it.
         Time.timeScale = 0;
         stopUI.SetActive(true);
     }

@@ -33,9 +33,10 @@ public class GetLine : MonoBehaviour,IPointerDownHandler,IPointerUpHandler,IDrag
         if (startId == eventData.pointerId)
         {
             startId = -100;
-            Debug.Log(eventData.pointerEnter.name);
-            // A win only requires releasing over an object named exactly "GetLineEnd".
-            if (eventData.pointerEnter.name == "GetLineEnd")
+            Debug.Log(eventData.pointerEnter);
+            // A win only requires releasing over an object named exactly "GetLineEnd"; a release
+            // over nothing counts as a miss.
+            if (eventData.pointerEnter && eventData.pointerEnter.name == "GetLineEnd")
             {
                 isEnd = true;
                 WinMidddle.Instance.GameWin();

@@ -114,8 +114,8 @@ public class MusicManager : MonoBehaviour
     public void SetBGMVolume(float volume)
     {
         bgVolume = volume;
-        // This sets volume even while BGM is muted, so muting can be undone.
-        audio.volume = volume;
+        // While BGM is muted the source stays silent; SetHasBGM applies bgVolume on unmute.
+        audio.volume = isHasBGM ? volume : 0;
         PlayerPrefs.SetFloat("BGVulume", bgVolume);
     }
 

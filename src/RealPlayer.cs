@@ -31,7 +31,7 @@ public class RealPlayer : MonoBehaviour
                 x2 = Screen.width + w / 2;
 
                 // For the left edge, y2 is mirrored about the screen middle.
-                y2 = Screen.height / 2 - transform.position.y;
+                y2 = Screen.height - transform.position.y;
             }
             else if (transform.position.x > Screen.width - w)
             {

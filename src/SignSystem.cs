@@ -72,8 +72,9 @@ public class SignSystem : MonoBehaviour {
 
         if (showNext)
         {
-            // The handler is taken off again in SignInIE, so a claim can fire only once for each
-            // OnEnable.
+            // The handler is taken off again in SignInIE, and off first here, so a panel closed
+            // without claiming and opened again still claims once.
+            sign.MySignEvent -= SignIn;
             sign.MySignEvent += SignIn;
             sign.SetTrue();
             lockDay++;

@@ -20,12 +20,16 @@ public class Stone : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Removing the Rigidbody2D freezes the stone at its restored pose until one is added again.
+    /// Removing the Rigidbody2D freezes the stone at its restored pose until one is added again;
+    /// the contact, the timer and the win start over.
     /// </summary>
     public void ResetThis()
     {
         transform.position = pos;
         transform.rotation = qua;
+        isTouch = false;
+        touchTimer = 0;
+        isOver = false;
         Destroy(GetComponent<Rigidbody2D>());
     }
 	

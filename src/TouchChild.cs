@@ -43,7 +43,8 @@ public class TouchChild : MonoBehaviour,IPointerDownHandler, IDragHandler,IPoint
             startId = -100;
             if (TouchEndEvent != null)
             {
-                TouchEndEvent(eventData.pointerEnter.transform);
+                // A lift where nothing is under the pointer reports null.
+                TouchEndEvent(eventData.pointerEnter ? eventData.pointerEnter.transform : null);
             }
         }
     }

@@ -11,8 +11,10 @@ namespace AdUnion
         /// </summary>
         public static void print(string text)
         {
-            AndroidJavaClass logCls = new AndroidJavaClass("android.util.Log");
-            logCls.CallStatic<int>("i", TAG, text);
+            using (AndroidJavaClass logCls = new AndroidJavaClass("android.util.Log"))
+            {
+                logCls.CallStatic<int>("i", TAG, text);
+            }
         }
     }
 }

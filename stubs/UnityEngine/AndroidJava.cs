@@ -22,7 +22,7 @@ namespace UnityEngine
         public AndroidJavaException(string message) : base(message) { }
     }
 
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         internal readonly Type type;
         internal readonly object instance;
@@ -38,6 +38,9 @@ namespace UnityEngine
             this.instance = instance;
             type = instance.GetType();
         }
+
+        /// <summary>No Java reference is held here, so there is nothing to release.</summary>
+        public void Dispose() { }
 
         private static Type FindClass(string className)
         {

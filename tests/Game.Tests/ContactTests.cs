@@ -167,6 +167,28 @@ public class ContactTests
         False(Won);
         Run(1);
         True(Won);
+        // The won timer stops: the old pad does not win the restarted level in its last frame.
+        GameConrtoller.Instance.ResetGame();
+        Frame();
+        False(Won);
+    }
+
+    [Fact]
+    public void WallNearTheLeftEdgeSendsTheRealPlayerInMirrored()
+    {
+        Start(l =>
+        {
+            Trig(Make("Wall", l, -530, 400, 40, 400, Box)).tag = "Wall";
+            var p = Add<RealPlayer>("Hero", l, -380, 400, 100, 100, I, TM, typeof(TouchMoveEffect), typeof(MoveTargetByTime), Box);
+            p.realPlayer = Make("Real", l, 0, 0, 100, 100, typeof(MoveTargetByTime)).transform;
+            p.enemy = Make("Enemy", l, 0, -400, 100, 100).transform;
+            Body(p.gameObject);
+        });
+        Drag("Hero", -100, 0);
+        Frame();
+        Equal(1920 - 1360, At("Real").y, 1);
+        InRange(At("Real").x, 1000, 1130);
+        Null(Get<TouchMove>("Hero"));
     }
 
     [Fact]

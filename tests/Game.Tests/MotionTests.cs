@@ -207,9 +207,10 @@ public class MotionTests
             Add<MoveToTarget>("Tag", l, -300, -150, 10, 10).target = w.transform;
         });
         Transform wheel = Find("Wheel").transform;
-        float x = wheel.position.x;
+        float x = wheel.position.x, z = wheel.eulerAngles.z;
         Run(1.5f);
         Equal(x + 90, wheel.position.x, 1);
+        Equal(90 / (50 * 2 * Math.PI) * 360, wheel.eulerAngles.z - z, 0);
         Equal(new Vector2(0, -150), At("Tag") - At("Wheel"));
         Vector2 moon = At("Moon") - At("Earth");
         Equal(141.42, moon.magnitude, 0.5);

@@ -157,6 +157,11 @@ public class PuzzleTests
         Engine.Frame();
         Assert.Null(Kit.Find("RedLine(Clone)"));
         Assert.False(Kit.Won);
+        // Released where nothing is under the finger: a miss too.
+        Kit.Find("Background").SetActive(false);
+        Drag("Pen", 0, 400);
+        Assert.Null(Kit.Find("RedLine(Clone)"));
+        Assert.DoesNotContain(Kit.Log, l => l.StartsWith("Error"));
         Drag("Pen", 600, 600);
         Assert.True(Kit.Won);
     }

@@ -104,6 +104,10 @@ public class ScreenTests
         Commands.Tap("AdYes");
         Assert.Equal(2, TipData.Instance.currentTipCount);
         Assert.NotNull(Kit.Find("JudgeTip(Clone)"));
+        Assert.Equal("2", MyPlayerfabsToJson.GetString("currentMaxlevel"));
+        Commands.Tap("Yes");
+        Assert.Equal(0, TipData.Instance.currentTipCount);
+        Assert.Equal("3", MyPlayerfabsToJson.GetString("currentMaxlevel"));
     }
 
     [Fact]
@@ -154,10 +158,12 @@ public class ScreenTests
     [Fact]
     public void MenuAndLevelsLoadTheirScenesAfterADelay()
     {
-        foreach ((string button, string scene) in new[] { ("Menu", "MenuScene"), ("Levels", "LevelScene") })
+        foreach ((string button, string scene) in new[] { ("Menu", "MenuScene"), ("Levels", "LevelScene"), ("StopMenu", "MenuScene") })
         {
             Kit.Fresh();
             Kit.Game(1);
+            // StopMenu is on the pause panel, so it is tapped while paused.
+            if (button == "StopMenu") Commands.Tap("Stop");
             Commands.Tap(button);
             Engine.Run(0.15f);
             Assert.Equal("GameScene", Scene);
@@ -199,6 +205,10 @@ public class ScreenTests
         Kit.Fresh();
         Menu();
         DateTime now = DateTime.Now;
+        // The panel closed without a claim and opened again still claims once.
+        GameObject panel = Kit.Find("SignPanel");
+        panel.SetActive(false);
+        panel.SetActive(true);
         Commands.Tap("SignButton");
         Assert.Equal("1", MyPlayerfabsToJson.GetString("signCount"));
         Assert.Equal(now.Year + "y" + now.Month + "m" + now.Day + "d", MyPlayerfabsToJson.GetString("date"));
