@@ -10,7 +10,7 @@ public class LockClickWin : MonoBehaviour
 
     private void Start()
     {
-        this.GetComponent<ClickThis>().TouchEvent += new ClickThis.TouchDelegate(ClickWIn);
+        GetComponent<ClickThis>().TouchEvent += ClickWIn;
     }
 
     private void ClickWIn(Vector2 vec)

@@ -2,12 +2,12 @@ using UnityEngine;
 using UnityEngine.UI;
 public class ZhangLang : MonoBehaviour
 {
-    public UnityEngine.UI.Slider hpSlider;
+    public Slider hpSlider;
 
     public int maxHp = 100;
     private float hp;
     public float hpAddRate = 2;
-    public UnityEngine.Sprite dieSprite;
+    public Sprite dieSprite;
 
     private void Start()
     {
