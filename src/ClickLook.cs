@@ -13,11 +13,10 @@ public class ClickLook : MonoBehaviour, IPointerDownHandler, IPointerUpHandler,I
 
     public void OnPointerDown(PointerEventData eventData)
     {
-        int num = 1;
-        num = Input.touchCount;//获取触摸数量
+        int touchCount = Input.touchCount;//获取触摸数量
         // The pointer id is stored here so that drag and release events from other pointers are
         // ignored.
-        if (num <= 1)//如果只有一个触摸点 开始拖拽操作
+        if (touchCount <= 1)//如果只有一个触摸点 开始拖拽操作
         {
             startId = eventData.pointerId;
             TouchStart();
@@ -29,10 +28,9 @@ public class ClickLook : MonoBehaviour, IPointerDownHandler, IPointerUpHandler,I
         {
             return;
         }
-        int num = 1;
-        num = Input.touchCount;//获取触摸数量
+        int touchCount = Input.touchCount;//获取触摸数量
         // A second finger, or a different pointer, ends the show.
-        if (num <= 1 && eventData.pointerId == startId)//如果只有一个触摸点 开始拖拽操作
+        if (touchCount <= 1 && eventData.pointerId == startId)//如果只有一个触摸点 开始拖拽操作
         {
             TouchMove();
         }

@@ -67,7 +67,7 @@ public class Launcher : MonoBehaviour
         // Each 0.01 s step extends by fireSpeed*interval, for example 120*0.01 = 1.2 units, so 240
         // takes about 2 s.
         float interval = 0.01f;
-        for (float i = 0f; ;)
+        for (; ; )
         {
             // Hitting something stops the extension early; retraction still runs afterwards.
             if (cath.isCath)//碰到障碍物
@@ -79,9 +79,8 @@ public class Launcher : MonoBehaviour
                 gan.sizeDelta = new Vector2(gan.sizeDelta.x, startLength + fireLength);
                 break;
             }
-            i += interval;
         }
-        for (float i = 0; ;)
+        for (; ; )
         {
             yield return new WaitForSeconds(interval);
             gan.sizeDelta = new Vector2(gan.sizeDelta.x, gan.sizeDelta.y - fireSpeed * interval);
@@ -109,7 +108,6 @@ public class Launcher : MonoBehaviour
                 }
                 break;
             }
-            i += interval;
         }
         isFire = false;
         isRotate = true;

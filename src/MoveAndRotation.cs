@@ -17,10 +17,9 @@ public class MoveAndRotation : MonoBehaviour
     void Update()
     {
         transform.position += new Vector3(moveSpeed * Time.deltaTime, 0, 0);
-        float z = 0;
         // Degrees turned this frame are the distance moved over the circumference times 360, so a
         // smaller object spins faster at the same moveSpeed.
-        z = moveSpeed * Time.deltaTime / (radiu * Mathf.PI * 2) * 360;
+        float z = moveSpeed * Time.deltaTime / (radiu * Mathf.PI * 2) * 360;
         transform.Rotate(0, 0, z);
     }
 }

@@ -8,17 +8,16 @@ public class MyPlayerfabsToJson
     /// </summary>
     public static string GetString(string key)
     {
-        string result = string.Empty;
         // Throws if the file is absent; check HasKey first.
-        StreamReader reader = new StreamReader(Application.persistentDataPath + string.Empty + key + ".Json");
-        result = reader.ReadToEnd();
+        StreamReader reader = new StreamReader(Application.persistentDataPath + key + ".Json");
+        string result = reader.ReadToEnd();
         reader.Close();
         reader.Dispose();
         return result;
     }
     public static void SetString(string key, string value)
     {
-        FileInfo info = new FileInfo(Application.persistentDataPath + string.Empty + key + ".Json");
+        FileInfo info = new FileInfo(Application.persistentDataPath + key + ".Json");
         // CreateText overwrites any existing file for the key.
         StreamWriter writer = info.CreateText();
         writer.Write(value);
@@ -27,14 +26,12 @@ public class MyPlayerfabsToJson
     }
     public static bool HasKey(string key)
     {
-        bool result = false;
-        string path = Application.persistentDataPath + string.Empty + key + ".Json";
-        if (File.Exists(path)) return true;
-        return result;
+        string path = Application.persistentDataPath + key + ".Json";
+        return File.Exists(path);
     }
     public static void DeleteKey(string key)
     {
-        string path = Application.persistentDataPath + string.Empty + key + ".Json";
+        string path = Application.persistentDataPath + key + ".Json";
         // Missing files are ignored.
         if (File.Exists(path)) File.Delete(path);
     }
