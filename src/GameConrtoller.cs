@@ -275,11 +275,11 @@ public class GameConrtoller : MonoBehaviour
         }
     }
 
-    private void LoadLevelAdd(GameObject level)
+    private void LoadLevelAdd(GameObject levelGO)
     {
         // The old level is only destroyed at the end of the frame, so the Stop is taken from the
         // new one.
-        stopButton = level.transform.Find("Stop").GetComponent<Button>();
+        stopButton = levelGO.transform.Find("Stop").GetComponent<Button>();
         // A listener is added each time a level loads; the Stop button is looked up again because
         // the level prefab is rebuilt.
         stopButton.onClick.AddListener(ChangeStopImage);
